@@ -19,7 +19,7 @@ namespace WebApplication1
             int index = int.Parse(Request.QueryString["index"]);
             //construct the web service URL to download 
             //conversion output 
-            string urlGetResult = ConfigurationManager.AppSettings["AutoOCRBaseUrl"]+"/GetResultEx?jobID=" + HttpUtility.UrlEncode(jobID) + "&index=" + index.ToString()+"&removeFile=True";
+            string urlGetResult = ConfigurationManager.AppSettings["AutoOCRBaseUrl"]+"GetResultEx?jobID=" + HttpUtility.UrlEncode(jobID) + "&index=" + index.ToString()+"&removeFile=True";
 
             //create a web client
             WebClient webClient = new WebClient();
